@@ -281,6 +281,9 @@ namespace UnityEngine
 
         public static IEnumerable<GameObject> Objects { get { return objects; } }
 
+        // How many scenes have loaded since the world began.
+        public static int Loads { get; private set; }
+
         public static void NewWorld()
         {
             objects.Clear();
@@ -288,6 +291,7 @@ namespace UnityEngine
             clock = 0;
             frame = 0;
             pending = null;
+            Loads = 0;
             PlayerPrefs.prefs.Clear();
             Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
             SocialPlatforms.GameCenter.GameCenterPlatform.Reset();
@@ -300,6 +304,7 @@ namespace UnityEngine
             pending = null;
             objects.RemoveAll(o => !o.keep);
             routines.RemoveAll(r => !r.owner.gameObject.keep);
+            Loads++;
             Console.WriteLine("[scene] " + scene);
             building = true;
             BuildScene(scene);

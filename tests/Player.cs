@@ -1,0 +1,56 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+
+// Plays the game through the host as a player does: typed commands, and what the console shows.
+static class Player
+{
+    static StringWriter output;
+    // where the output stood after the last press that led to a pattern being shown
+    static int mark;
+
+    public static void Boot()
+    {
+        output = new StringWriter();
+        Console.SetOut(output);
+        Host.Boot();
+        mark = 0;
+    }
+
+    // Runs the commands and returns what they printed.
+    public static string Do(params string[] commands)
+    {
+        int start = output.GetStringBuilder().Length;
+        foreach (string command in commands)
+        {
+            int before = output.GetStringBuilder().Length;
+            Host.Command(command);
+            bool press = Array.IndexOf(new[] { "verde", "azul", "rojo", "amarillo", "morado", "life", "watch" }, command) >= 0;
+            if (press && !output.ToString().Substring(before).Contains("nothing to click")) mark = output.GetStringBuilder().Length;
+        }
+        return output.ToString().Substring(start);
+    }
+
+    // Waits until the wall drops and returns the panels that lit since the last press: the pattern
+    // to repeat.
+    public static string[] Pattern()
+    {
+        Do("wait 0.1");
+        while (Host.Shown("freno") != null) Do("wait 0.1");
+        return Regex.Matches(output.ToString().Substring(mark), @"\[anim\] (\w+) Pressed").Select(m => m.Groups[1].Value).ToArray();
+    }
+
+    // Repeats the next pattern rightly and returns it.
+    public static string[] Round()
+    {
+        string[] pattern = Pattern();
+        Do(pattern);
+        return pattern;
+    }
+
+    public static string Wrong(string colour)
+    {
+        return new[] { "verde", "azul", "rojo", "amarillo" }.First(c => c != colour);
+    }
+}
