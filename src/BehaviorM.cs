@@ -366,7 +366,7 @@ public class BehaviorM : MonoBehaviour {
         if (contadorPuntaje > PlayerPrefs.GetInt("HighScore", 0))
         {
             PlayerPrefs.SetInt("HighScore", contadorPuntaje);
-            PlayGElriVio.AddScoreToLeaderboard("YOUR_LEADERBOARD_ID", contadorPuntaje);
+            PlayGElriVio.AddScoreToLeaderboard(ElrivioGPGSIds.leaderboard_kings_and_queens_of_elrivio_normal, contadorPuntaje);
             dontDestroy.Instance.fueHighScore = true;
             dontDestroy.Instance.cualHighScoreEs = "Normal";
             dontDestroy.Instance.newpuntajeHS = contadorPuntaje;

@@ -577,7 +577,7 @@ public class BehaviorMDinamic : MonoBehaviour
             PlayerPrefs.SetInt("HighScoreDinamic", contadorPuntaje);
             PlayerPrefs.SetInt("HighScoReloj", tiempoSimple);
 
-            PlayGElriVio.AddScoreToLeaderboard("YOUR_LEADERBOARD_ID", contadorPuntaje);
+            PlayGElriVio.AddScoreToLeaderboard(ElrivioGPGSIds.leaderboard_kings_and_queens_of_elrivio_dinamic, contadorPuntaje);
 
             dontDestroy.Instance.fueHighScore = true;
             dontDestroy.Instance.cualHighScoreEs = "Dinamic";

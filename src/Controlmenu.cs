@@ -61,6 +61,7 @@ public class ControlMenu : MonoBehaviour
 
 
         updateVidas();
+        showButtonVerVideosifLoaded();
 
         // The time is shown without zero padding, so 125 seconds displays as "2:5s".
         minutos = hsReloj / 60;
@@ -233,8 +234,8 @@ public class ControlMenu : MonoBehaviour
     }
 
     public void actualizarHsLeaderBoard() {
-        PlayGElriVio.AddScoreToLeaderboard("YOUR_LEADERBOARD_ID_NORMAL", PlayerPrefs.GetInt("HighScore"));
-        PlayGElriVio.AddScoreToLeaderboard("YOUR_LEADERBOARD_ID_DINAMIC", PlayerPrefs.GetInt("HighScoreDinamic"));
+        PlayGElriVio.AddScoreToLeaderboard(ElrivioGPGSIds.leaderboard_kings_and_queens_of_elrivio_normal, PlayerPrefs.GetInt("HighScore"));
+        PlayGElriVio.AddScoreToLeaderboard(ElrivioGPGSIds.leaderboard_kings_and_queens_of_elrivio_dinamic, PlayerPrefs.GetInt("HighScoreDinamic"));
     }
 
 }

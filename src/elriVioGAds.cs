@@ -94,5 +94,10 @@ public class elriVioGAds : MonoBehaviour
     void HandleRewardBasedVideoClosed(object sender, EventArgs args)
     {
         RequestRBVAd();
+        // the menu shows the button again once the next video is loaded
+        if (!isInGame)
+        {
+            ControlMenu.Instance.showButtonVerVideosifLoaded();
+        }
     }
 }

@@ -49,6 +49,19 @@ static class Player
         return pattern;
     }
 
+    // Presses a wrong colour on the next pattern and waits for the decide menu.
+    public static string Lose()
+    {
+        return Do(Wrong(Pattern()[0]), "wait 0.6");
+    }
+
+    // Reloads the menu, as after a game, so that it reads what a test stored.
+    public static void Menu()
+    {
+        UnityEngine.EngineHost.Load("mainMenu");
+        Do("wait 0.05");
+    }
+
     public static string Wrong(string colour)
     {
         return new[] { "verde", "azul", "rojo", "amarillo" }.First(c => c != colour);
