@@ -21,10 +21,33 @@ namespace GoogleMobileAds.Api
     {
     }
 
-    public class RewardBasedVideoAd
+    // What a rewarded video and an interstitial share: loaded only while online, spent when shown.
+    public class LoadedAd
+    {
+        bool loaded;
+
+        protected void Load()
+        {
+            loaded = Application.internetReachability != NetworkReachability.NotReachable;
+        }
+
+        public bool IsLoaded()
+        {
+            return loaded;
+        }
+
+        protected bool Spend(string what)
+        {
+            if (!loaded) return false;
+            loaded = false;
+            Console.WriteLine("[ad] " + what);
+            return true;
+        }
+    }
+
+    public class RewardBasedVideoAd : LoadedAd
     {
         internal static RewardBasedVideoAd instance;
-        bool loaded;
 
         public static RewardBasedVideoAd Instance { get { return instance ?? (instance = new RewardBasedVideoAd()); } }
 
@@ -33,47 +56,31 @@ namespace GoogleMobileAds.Api
 
         public void LoadAd(AdRequest request, string adUnitId)
         {
-            loaded = Application.internetReachability != NetworkReachability.NotReachable;
-        }
-
-        public bool IsLoaded()
-        {
-            return loaded;
+            Load();
         }
 
         public void Show()
         {
-            if (!loaded) return;
-            loaded = false;
-            Console.WriteLine("[ad] rewarded video");
+            if (!Spend("rewarded video")) return;
             OnAdRewarded?.Invoke(this, new Reward());
             OnAdClosed?.Invoke(this, EventArgs.Empty);
         }
     }
 
-    public class InterstitialAd
+    public class InterstitialAd : LoadedAd
     {
-        bool loaded;
-
         public InterstitialAd(string adUnitId)
         {
         }
 
         public void LoadAd(AdRequest request)
         {
-            loaded = Application.internetReachability != NetworkReachability.NotReachable;
-        }
-
-        public bool IsLoaded()
-        {
-            return loaded;
+            Load();
         }
 
         public void Show()
         {
-            if (!loaded) return;
-            loaded = false;
-            Console.WriteLine("[ad] interstitial");
+            Spend("interstitial");
         }
     }
 

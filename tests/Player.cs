@@ -7,7 +7,7 @@ using System.Text.RegularExpressions;
 static class Player
 {
     static StringWriter output;
-    // where the output stood after the last press that led to a pattern being shown
+    // where the output stood after the last press or scene load that led to a pattern being shown
     static int mark;
 
     public static void Boot()
@@ -27,17 +27,19 @@ static class Player
             int before = output.GetStringBuilder().Length;
             Host.Command(command);
             bool press = Array.IndexOf(new[] { "verde", "azul", "rojo", "amarillo", "morado", "life", "watch" }, command) >= 0;
-            if (press && !output.ToString().Substring(before).Contains("nothing to click")) mark = output.GetStringBuilder().Length;
+            string shown = output.ToString().Substring(before);
+            if (press && !shown.Contains("nothing to click")) mark = output.GetStringBuilder().Length;
+            if (shown.Contains("[scene] ")) mark = before + shown.IndexOf("[scene] ");
         }
         return output.ToString().Substring(start);
     }
 
-    // Waits until the wall drops and returns the panels that lit since the last press: the pattern
+    // Waits until the wall drops (and any bonus round is over) and returns the panels that lit since the last press: the pattern
     // to repeat.
     public static string[] Pattern()
     {
         Do("wait 0.1");
-        while (Host.Shown("freno") != null) Do("wait 0.1");
+        while (Host.Shown("freno") != null || Host.Shown("panelBonusUI") != null) Do("wait 0.1");
         return Regex.Matches(output.ToString().Substring(mark), @"\[anim\] (\w+) Pressed").Select(m => m.Groups[1].Value).ToArray();
     }
 
