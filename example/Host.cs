@@ -13,7 +13,7 @@ using UnityEngine.UI;
 
 public static class Host
 {
-    public const float FrameTime = 0.05f;
+    const float FrameTime = 0.05f;
     static readonly string[] colores = { "verde", "azul", "rojo", "amarillo", "morado" };
     static readonly string[] tags = { "bVerde", "bAzul", "bRojo", "bAmarillo", "bMorado" };
     // objects that show nothing: the scripts' holders, the sounds, the effects
@@ -49,9 +49,8 @@ public static class Host
 
     public static void Command(string line)
     {
-        if (line.StartsWith("wait "))
+        if (line.StartsWith("wait ") && double.TryParse(line.Substring(5), NumberStyles.Float, CultureInfo.InvariantCulture, out double seconds))
         {
-            double seconds = double.Parse(line.Substring(5), CultureInfo.InvariantCulture);
             for (int i = 0; i < Math.Round(seconds / FrameTime); i++) EngineHost.Frame(FrameTime);
         }
         else
@@ -76,10 +75,10 @@ public static class Host
         Console.WriteLine(Screen());
     }
 
-    public static string Screen()
+    static string Screen()
     {
-        IEnumerable<string> shown = EngineHost.Objects.Where(o => !quiet.Contains(o) && Shown(o) != null)
-            .Select(o => Shown(o) == "" ? o.name : o.name + ": " + Shown(o).Replace("\n", "\\n"));
+        IEnumerable<string> shown = EngineHost.Objects.Where(o => !quiet.Contains(o)).Select(o => (o.name, text: Shown(o)))
+            .Where(s => s.text != null).Select(s => s.text == "" ? s.name : s.name + ": " + s.text.Replace("\n", "\\n"));
         return "[screen] " + string.Join(" | ", shown);
     }
 

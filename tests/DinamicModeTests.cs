@@ -16,7 +16,7 @@ public class DinamicModeTests
         Player.Boot();
         Player.Do("dinamic");
         string band = "X1";
-        while (band != "X4")
+        for (int round = 0; round < 30 && band != "X4"; round++)
         {
             foreach (string colour in Player.Pattern())
             {
@@ -26,6 +26,7 @@ public class DinamicModeTests
                 Assert.Equal(before + band[1] - '0', Score());
             }
         }
+        Assert.Equal("X4", band);
         Assert.EndsWith("s", Host.Shown("reloj"));
     }
 

@@ -39,7 +39,7 @@ static class Player
     public static string[] Pattern()
     {
         Do("wait 0.1");
-        while (Host.Shown("freno") != null || Host.Shown("panelBonusUI") != null) Do("wait 0.1");
+        for (int i = 0; i < 600 && (Host.Shown("freno") != null || Host.Shown("panelBonusUI") != null); i++) Do("wait 0.1");
         return Regex.Matches(output.ToString().Substring(mark), @"\[anim\] (\w+) Pressed").Select(m => m.Groups[1].Value).ToArray();
     }
 
