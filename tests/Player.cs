@@ -9,6 +9,7 @@ static class Player
     static StringWriter output;
     // where the output stood after the last press or scene load that led to a pattern being shown
     static int mark;
+    static readonly string[] presses = { "verde", "azul", "rojo", "amarillo", "morado", "life", "watch" };
 
     public static void Boot()
     {
@@ -26,21 +27,27 @@ static class Player
         {
             int before = output.GetStringBuilder().Length;
             Host.Command(command);
-            bool press = Array.IndexOf(new[] { "verde", "azul", "rojo", "amarillo", "morado", "life", "watch" }, command) >= 0;
-            string shown = output.ToString().Substring(before);
+            bool press = Array.IndexOf(presses, command) >= 0;
+            string shown = Since(before);
             if (press && !shown.Contains("nothing to click")) mark = output.GetStringBuilder().Length;
             if (shown.Contains("[scene] ")) mark = before + shown.IndexOf("[scene] ");
         }
-        return output.ToString().Substring(start);
+        return Since(start);
     }
 
-    // Waits until the wall drops (and any bonus round is over) and returns the panels that lit since the last press: the pattern
-    // to repeat.
+    // What was printed from that position on, without copying all that came before.
+    static string Since(int position)
+    {
+        return output.GetStringBuilder().ToString(position, output.GetStringBuilder().Length - position);
+    }
+
+    // Waits until the wall drops (and any bonus round is over) and returns the panels that lit
+    // since the last press: the pattern to repeat.
     public static string[] Pattern()
     {
         Do("wait 0.1");
         for (int i = 0; i < 600 && (Host.Shown("freno") != null || Host.Shown("panelBonusUI") != null); i++) Do("wait 0.1");
-        return Regex.Matches(output.ToString().Substring(mark), @"\[anim\] (\w+) Pressed").Select(m => m.Groups[1].Value).ToArray();
+        return Regex.Matches(Since(mark), @"\[anim\] (\w+) Pressed").Select(m => m.Groups[1].Value).ToArray();
     }
 
     // Repeats the next pattern rightly and returns it.
@@ -66,6 +73,6 @@ static class Player
 
     public static string Wrong(string colour)
     {
-        return new[] { "verde", "azul", "rojo", "amarillo" }.First(c => c != colour);
+        return presses.Take(4).First(c => c != colour);
     }
 }
