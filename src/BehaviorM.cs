@@ -550,6 +550,7 @@ public class BehaviorM : MonoBehaviour {
     IEnumerator continuara()
     {
         decideMenuUI.SetActive(false);
+        bpausaUI.image.enabled = true;
         // The clock is reset to 10 seconds only if it had run out, and the pattern replays after
         // one second.
         for (int gtc = 0; gtc <= 1; gtc++)

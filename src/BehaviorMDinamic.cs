@@ -160,11 +160,11 @@ public class BehaviorMDinamic : MonoBehaviour
         minutos = tiempoSimple / 60;
         segundos = tiempoSimple % 60;
 
-        if (tiempo < 60)
+        if (tiempoSimple < 60)
         {
             reloj.text = segundos.ToString() + "s";
         }
-        else if (tiempo >= 60)
+        else if (tiempoSimple >= 60)
         {
             reloj.text = minutos + ":" + segundos + "s";
         }
@@ -790,6 +790,7 @@ public class BehaviorMDinamic : MonoBehaviour
     IEnumerator continuara()
     {
         decideMenuUI.SetActive(false);
+        bpausaUI.image.enabled = true;
         decide = false;
         controlEvaluar = 0;
 

@@ -86,6 +86,9 @@ public class NormalModeTests
         Assert.Equal(0, PlayerPrefs.GetInt("vidas"));
         Assert.Null(Host.Shown("decideMenuUI"));
         Assert.Equal(5, Player.Round().Length);
+        Player.Do("pause");
+        Assert.NotNull(Host.Shown("menuPausaUI"));
+        Player.Do("resume");
 
         Player.Lose();
         Player.Do("life");
