@@ -87,7 +87,6 @@ public class elriVioGAds : MonoBehaviour
         {
             PlayerPrefs.SetInt("vidas", PlayerPrefs.GetInt("vidas") + 777);
             ControlMenu.Instance.updateVidas();
-            ControlMenu.Instance.showButtonVerVideosifLoaded();
         }
     }
 
