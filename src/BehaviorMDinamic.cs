@@ -81,7 +81,7 @@ public class BehaviorMDinamic : MonoBehaviour
     Slider sliderr;
     int minLimpiar = 500;
     int maxLimpiar = 1000;
-    int B;
+    int contadorBonus;
     public Text txtBonus;
     int bonustextint = 1;
 
@@ -442,12 +442,12 @@ public class BehaviorMDinamic : MonoBehaviour
                     StartCoroutine(Bonus());
                     bonustextint += 1;
                     txtBonus.text = bonustextint.ToString();
-                    B++;
-                    if (B == 1)
+                    contadorBonus++;
+                    if (contadorBonus == 1)
                     {
                         sliderr.maxValue = 120;
                     }
-                    else if (B == 2)
+                    else if (contadorBonus == 2)
                     {
                         sliderr.maxValue = 210;
                     }
