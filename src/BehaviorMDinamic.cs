@@ -821,8 +821,8 @@ public class BehaviorMDinamic : MonoBehaviour
     }
 
     /// <summary>
-    /// Runs the timed bonus and drains levelBar one step per second. The first bonus lasts 4 s at a
-    /// quarter per second. Later bonuses last 7 s at 0.143 per second.
+    /// Runs the timed bonus and drains levelBar one step per second. The bonuses at 55 and 120 last
+    /// 4 s at a quarter per second. From the third on, they last 7 s at 0.143 per second.
     /// </summary>
     IEnumerator Bonus()
     {

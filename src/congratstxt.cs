@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using UnityEngine;
 
 /// <summary>
-/// Shows praise text and sound for correct presses in the other game mode.
+/// Shows praise text and sound for correct presses in normal mode.
 /// </summary>
 public class congratstxt : MonoBehaviour
 {
